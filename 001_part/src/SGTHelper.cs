@@ -148,21 +148,21 @@ public static class SGTHelper
                     SimpleDokInfo.Wystawil = RecordsetSubiekt.Fields["dok_Wystawil"].Value?.ToString();
                     SimpleDokInfo.Podtytul = RecordsetSubiekt.Fields["dok_Podtytul"].Value?.ToString();
                     SimpleDokInfo.Uwagi = RecordsetSubiekt.Fields["dok_Uwagi"].Value?.ToString();
-                    SimpleDokInfo.Kategoria = RecordsetSubiekt.Fields["kat_Nazwa"].Value != null ? RecordsetSubiekt.Fields["kat_Nazwa"].Value.ToString() : "brak";
+                    SimpleDokInfo.Kategoria = RecordsetSubiekt.Fields["kat_Nazwa"].Value != DBNull.Value ? RecordsetSubiekt.Fields["kat_Nazwa"].Value.ToString() : "brak";
                     // For type 9 the recipient id holds a warehouse, so the warehouse joined by
                     // dok_OdbiorcaId fills the customer fields.
                     if (typDok == 9)
                     {
-                        SimpleDokInfo.MagOdbiorczyId = RecordsetSubiekt.Fields["dok_OdbiorcaId"].Value != null ? (int)RecordsetSubiekt.Fields["dok_OdbiorcaId"].Value : -1;
-                        SimpleDokInfo.Kh_Symbol = RecordsetSubiekt.Fields["mag_Symbol"].Value != null ? RecordsetSubiekt.Fields["mag_Symbol"].Value.ToString() : "---";
-                        SimpleDokInfo.Kh_Nazwa = RecordsetSubiekt.Fields["mag_Nazwa"].Value != null ? RecordsetSubiekt.Fields["mag_Nazwa"].Value.ToString() : "";
+                        SimpleDokInfo.MagOdbiorczyId = RecordsetSubiekt.Fields["dok_OdbiorcaId"].Value != DBNull.Value ? (int)RecordsetSubiekt.Fields["dok_OdbiorcaId"].Value : -1;
+                        SimpleDokInfo.Kh_Symbol = RecordsetSubiekt.Fields["mag_Symbol"].Value != DBNull.Value ? RecordsetSubiekt.Fields["mag_Symbol"].Value.ToString() : "---";
+                        SimpleDokInfo.Kh_Nazwa = RecordsetSubiekt.Fields["mag_Nazwa"].Value != DBNull.Value ? RecordsetSubiekt.Fields["mag_Nazwa"].Value.ToString() : "";
                     }
                     else
                     {
-                        SimpleDokInfo.Kh_Symbol = RecordsetSubiekt.Fields["kh_Symbol"].Value != null ? RecordsetSubiekt.Fields["kh_Symbol"].Value.ToString() : "---";
-                        SimpleDokInfo.Kh_EMail = RecordsetSubiekt.Fields["kh_EMail"].Value != null ? RecordsetSubiekt.Fields["kh_EMail"].Value.ToString() : "---";
-                        SimpleDokInfo.Kh_NIP = RecordsetSubiekt.Fields["adr_NIP"].Value != null ? RecordsetSubiekt.Fields["adr_NIP"].Value.ToString() : "";
-                        SimpleDokInfo.Kh_Nazwa = RecordsetSubiekt.Fields["adr_Nazwa"].Value != null ? RecordsetSubiekt.Fields["adr_Nazwa"].Value.ToString() : "";
+                        SimpleDokInfo.Kh_Symbol = RecordsetSubiekt.Fields["kh_Symbol"].Value != DBNull.Value ? RecordsetSubiekt.Fields["kh_Symbol"].Value.ToString() : "---";
+                        SimpleDokInfo.Kh_EMail = RecordsetSubiekt.Fields["kh_EMail"].Value != DBNull.Value ? RecordsetSubiekt.Fields["kh_EMail"].Value.ToString() : "---";
+                        SimpleDokInfo.Kh_NIP = RecordsetSubiekt.Fields["adr_NIP"].Value != DBNull.Value ? RecordsetSubiekt.Fields["adr_NIP"].Value.ToString() : "";
+                        SimpleDokInfo.Kh_Nazwa = RecordsetSubiekt.Fields["adr_Nazwa"].Value != DBNull.Value ? RecordsetSubiekt.Fields["adr_Nazwa"].Value.ToString() : "";
                     }
                     ListaDokumentow.Add(SimpleDokInfo);
                     RecordsetSubiekt.MoveNext();

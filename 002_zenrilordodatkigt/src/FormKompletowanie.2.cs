@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using SGTHelper;
 using System.Drawing;
 using ADODB;
 using System.Runtime.Remoting.Contexts;
 using System.Runtime.CompilerServices;
-using ApiNexoDodatki.DataModels;
 
 namespace zenrilor.dodatki.gt
 {

@@ -11,7 +11,7 @@ namespace zenrilor.dodatki.gt
         /// Builds one picking line from a stock item; for a bundle it recurses into each component,
         /// so nested bundles produce nested Skladniki lists.
         /// </summary>
-        private PozycjaKompletacji PobierzDaneTowaru(Towar tw, decimal ilosc)
+        private PozycjaKompletacji PobierzDaneTowaru(InsERT.Towar tw, decimal ilosc)
         {
             PozycjaKompletacji pozycja = new PozycjaKompletacji
             {
@@ -39,7 +39,7 @@ namespace zenrilor.dodatki.gt
             {
                 pozycja.Skladniki = new List<PozycjaKompletacji>();
 
-                Towar twSkladnik = null;
+                InsERT.Towar twSkladnik = null;
 
                 foreach (TwSkladnik skladTw in tw.Skladniki)
                 {
@@ -75,7 +75,7 @@ namespace zenrilor.dodatki.gt
             {
                 // Optional links come back as DBNull when empty, so the lookup is skipped and the
                 // field stays unset.
-                if (tw.DostawcaId != DBNull.Value)
+                if (!(tw.DostawcaId is DBNull))
                 {
                     pozycja.Dostawca = SGTHelper.PobierzSymbolKh(tw.DostawcaId);
                 }
@@ -86,7 +86,7 @@ namespace zenrilor.dodatki.gt
 
             try
             {
-                if (tw.GrupaId != DBNull.Value)
+                if (!(tw.GrupaId is DBNull))
                 {
                     pozycja.Grupa = SGTHelper.PobierzGrupaNazwa(tw.GrupaId);
                 }
@@ -97,7 +97,7 @@ namespace zenrilor.dodatki.gt
 
             try
             {
-                if (tw.ProducentId != DBNull.Value)
+                if (!(tw.ProducentId is DBNull))
                 {
                     pozycja.Producent = SGTHelper.PobierzSymbolKh(tw.ProducentId);
                 }

@@ -82,7 +82,7 @@ namespace InsERT
         /// </summary>
         [DispId(61437), MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
-        object Wczytaj([In, MarshalAs(UnmanagedType.Struct)] object Id);
+        dynamic Wczytaj([In, MarshalAs(UnmanagedType.Struct)] object Id);
     }
 
     [ComImport, Guid("B0AAA426-35E6-4893-B529-16ED0991D875")]
@@ -102,7 +102,7 @@ namespace InsERT
         /// conversion.
         /// </summary>
         [DispId(103)]
-        object Nazwa { [DispId(103), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(103), MethodImpl(MethodImplOptions.InternalCall)][param: In, MarshalAs(UnmanagedType.Struct)] set; }
+        dynamic Nazwa { [DispId(103), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(103), MethodImpl(MethodImplOptions.InternalCall)][param: In, MarshalAs(UnmanagedType.Struct)] set; }
         [DispId(105)]
         object Ulica { [DispId(105), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(105), MethodImpl(MethodImplOptions.InternalCall)][param: In, MarshalAs(UnmanagedType.Struct)] set; }
         [DispId(106)]
@@ -148,7 +148,7 @@ namespace InsERT
     public interface SuDokument : _Obiekt
     {
         [DispId(0)]
-        object Identyfikator { [DispId(0), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; }
+        dynamic Identyfikator { [DispId(0), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; }
         [DispId(61435), MethodImpl(MethodImplOptions.InternalCall)]
         void Zamknij();
         /// <summary>
@@ -161,20 +161,24 @@ namespace InsERT
         /// The warehouse and contractor ids are VARIANTs that can be both read and written.
         /// </summary>
         [DispId(0x72)]
-        object MagazynOdbiorczyId { [DispId(0x72), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0x72), MethodImpl(MethodImplOptions.InternalCall)][param: In, MarshalAs(UnmanagedType.Struct)] set; }
+        dynamic MagazynOdbiorczyId { [DispId(0x72), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0x72), MethodImpl(MethodImplOptions.InternalCall)][param: In, MarshalAs(UnmanagedType.Struct)] set; }
         [DispId(0x73)]
-        object MagazynNadawczyId { [DispId(0x73), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0x73), MethodImpl(MethodImplOptions.InternalCall)][param: In, MarshalAs(UnmanagedType.Struct)] set; }
+        dynamic MagazynNadawczyId { [DispId(0x73), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0x73), MethodImpl(MethodImplOptions.InternalCall)][param: In, MarshalAs(UnmanagedType.Struct)] set; }
         [DispId(0x75)]
-        object KontrahentId { [DispId(0x75), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0x75), MethodImpl(MethodImplOptions.InternalCall)][param: In, MarshalAs(UnmanagedType.Struct)] set; }
+        dynamic KontrahentId { [DispId(0x75), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0x75), MethodImpl(MethodImplOptions.InternalCall)][param: In, MarshalAs(UnmanagedType.Struct)] set; }
         [DispId(0x89)]
         object Wystawil { [DispId(0x89), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0x89), MethodImpl(MethodImplOptions.InternalCall)][param: In, MarshalAs(UnmanagedType.Struct)] set; }
         [DispId(0x8f)]
-        object Uwagi { [DispId(0x8f), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0x8f), MethodImpl(MethodImplOptions.InternalCall)][param: In, MarshalAs(UnmanagedType.Struct)] set; }
+        dynamic Uwagi { [DispId(0x8f), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0x8f), MethodImpl(MethodImplOptions.InternalCall)][param: In, MarshalAs(UnmanagedType.Struct)] set; }
         /// <summary>
         /// A plain int, read-only, with no setter declared.
         /// </summary>
         [DispId(0xa9)]
         int Typ { [DispId(0xa9), MethodImpl(MethodImplOptions.InternalCall)] get; }
+        DateTime DataWystawienia { get; set; }
+        void Zapisz();
+        void Usun(bool pytaj);
+        decimal WartoscNetto { get; }
     }
 
     [ComImport, Guid("640548F4-AFB4-4714-AA0A-CC9EBD94468D")]

@@ -1,4 +1,3 @@
-using zenrilor.dodatki.gt.GT;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -113,7 +112,7 @@ namespace zenrilor.dodatki.gt.Klasy
 
         /// <summary>
         /// Symbol is the column key and Nazwa the label. Several keys differ from their field name,
-        /// e.g. EAN uses "KodKreskowy" and OpisPozycji uses "OpisPoz". Changing a key string can
+        /// e.g. EAN uses "KodKreskowy". Changing a key string can
         /// break anything matched by it.
         /// </summary>
         public static readonly KolumnaKompletacjaUI Rodzaj = new KolumnaKompletacjaUI("Rodzaj", nameof(Rodzaj), EKolumnaWyrownanie.Srodek, domyslna: true);
@@ -133,7 +132,7 @@ namespace zenrilor.dodatki.gt.Klasy
         public static readonly KolumnaKompletacjaUI Grupa = new KolumnaKompletacjaUI("Grupa", "Grupa", EKolumnaWyrownanie.Lewo);
         public static readonly KolumnaKompletacjaUI Uwagi = new KolumnaKompletacjaUI("Uwagi", nameof(Uwagi), EKolumnaWyrownanie.Lewo);
         public static readonly KolumnaKompletacjaUI Opis = new KolumnaKompletacjaUI("Opis", nameof(Opis), EKolumnaWyrownanie.Lewo);
-        public static readonly KolumnaKompletacjaUI OpisPozycji = new KolumnaKompletacjaUI("Opis poz.", "OpisPoz", EKolumnaWyrownanie.Lewo);
+        public static readonly KolumnaKompletacjaUI OpisPozycji = new KolumnaKompletacjaUI("Opis poz.", nameof(OpisPozycji), EKolumnaWyrownanie.Lewo);
         public static readonly KolumnaKompletacjaUI PW1 = new KolumnaKompletacjaUI("Pole 1", nameof(PW1), EKolumnaWyrownanie.Lewo);
         public static readonly KolumnaKompletacjaUI PW2 = new KolumnaKompletacjaUI("Pole 2", nameof(PW2), EKolumnaWyrownanie.Lewo);
         public static readonly KolumnaKompletacjaUI PW3 = new KolumnaKompletacjaUI("Pole 3", nameof(PW3), EKolumnaWyrownanie.Lewo);

@@ -1,0 +1,9 @@
+namespace zenrilor.dodatki.gt.Klasy
+{
+    public enum EKolumnaWyrownanie
+    {
+        Lewo,
+        Srodek,
+        Prawo
+    }
+}

@@ -1,0 +1,11 @@
+namespace zenrilor.dodatki.gt
+{
+    public enum RodzajPozycji
+    {
+        Towar,
+        Usluga,
+        Opakowanie,
+        Komplet,
+        UslugaJednorazowa
+    }
+}
