@@ -41,6 +41,24 @@ namespace zenrilor.Tests
 
         public static void Wykonaj(string sql, params object[] wartosci) => Zapytaj(sql, wartosci);
 
+        /// <summary>A product with a primary barcode equal to its symbol's digits; returns its id.</summary>
+        public static int Towar(string nazwa, int rodzaj = 1, decimal cena = 0, string kod = null, string symbolDostawcy = null)
+        {
+            int id = NowyId();
+            Wykonaj(@"INSERT INTO tw__Towar (tw_Id, tw_Rodzaj, tw_Symbol, tw_Nazwa, tw_DostSymbol, tw_JednMiary, tw_CenaZakupu)
+                VALUES (@p0, @p1, @p2, @p3, @p4, 'szt.', @p5)", id, rodzaj, "S" + id, nazwa + " " + id, symbolDostawcy, cena);
+            if (kod != null) Wykonaj("INSERT INTO tw_KodKreskowy (kk_IdTowar, kk_Kod, kk_Podstawowy) VALUES (@p0, @p1, @p2)", id, kod, true);
+            return id;
+        }
+
+        /// <summary>Makes the ERP session anew for this operator, as the start does.</summary>
+        public static void Sesja(string operatorNazwa = "Szef")
+        {
+            var conn = new ADODB.Connection();
+            conn.Open(zenrilor.dodatki.gt.Properties.Settings.Default.PolaczenieERP);
+            SGTHelper.UstawHelper(new InsERT.Subiekt(conn, operatorNazwa), conn);
+        }
+
         /// <summary>A document of the given type, warehouse and recipient, dated days ago; lines are (product id, quantity, delivery code).</summary>
         public static (int Id, string Numer) Dokument(int typ, int dniTemu = 0, int mag = 1, object odbiorca = null, object kategoria = null,
             string uwagi = null, decimal brutto = 0, string nrOryg = null, int status = 0, params (int Towar, decimal Ilosc, string Dostawa)[] pozycje)
