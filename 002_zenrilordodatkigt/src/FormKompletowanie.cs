@@ -181,6 +181,7 @@ namespace zenrilor.dodatki.gt
             WyczyscKomunikatSkanu(textBoxKodKreskowy);
             if (e.KeyCode != Keys.Enter) return;
             e.SuppressKeyPress = true;
+            if (textBoxKodKreskowy.Text == "") return;
             if (checkBoxKodDostawy.Checked)
             {
                 WyczyscKomunikatSkanu(textBoxKodDostawy);
@@ -194,7 +195,7 @@ namespace zenrilor.dodatki.gt
             WyczyscKomunikatSkanu(textBoxKodDostawy);
             if (e.KeyCode != Keys.Enter) return;
             e.SuppressKeyPress = true;
-            Skanuj();
+            if (textBoxKodKreskowy.Text != "") Skanuj();
         }
 
         /// <summary>

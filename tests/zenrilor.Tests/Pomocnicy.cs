@@ -92,9 +92,12 @@ namespace zenrilor.Tests
     {
         public static T Kontrolka<T>(Control okno, string nazwa) where T : Control => (T)okno.Controls.Find(nazwa, true).Single();
 
-        public static void Klawisz(Control c, Keys klawisz)
+        public static void Klawisz(Control c, Keys klawisz) => Zdarzenie(c, "OnKeyDown", new KeyEventArgs(klawisz));
+
+        /// <summary>Raises a control's event through its protected On... method, as a user's input would.</summary>
+        public static void Zdarzenie(Control c, string metoda, EventArgs e)
         {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new KeyEventArgs(klawisz) });
+            c.GetType().GetMethod(metoda, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
         }
 
         /// <summary>Runs the action; each modal window that it opens is handed to obsluz and then closed. Returns their titles.</summary>
