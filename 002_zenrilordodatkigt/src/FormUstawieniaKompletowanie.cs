@@ -61,6 +61,9 @@ namespace zenrilor.dodatki.gt
         private void OdswiezListeWybranych()
         {
             listBoxWybrane.DataSource = null;
+            // A new binding context drops the position kept for this same list, which can point past
+            // its end after a removal.
+            listBoxWybrane.BindingContext = new BindingContext();
             // The list is bound to the settings collection itself. SelectedItem is therefore the
             // stored column object, and the style handlers edit it in place.
             listBoxWybrane.DataSource = UstawieniaUI.KonfiguracjaKompletacji.KolumnyForm;
