@@ -241,7 +241,7 @@ class Session
         {
             Console.Error.WriteLine("stand-in: " + e.Message + "\n  in: " + sql.Trim());
             w.Error(e is PostgresException pe ? pe.MessageText : e.Message);
-            w.Done(2, 0, rpc ? 0xFF : 0xFD, more: rpc);
+            w.Done(2, 0, rpc ? 0xFF : 0xFD, more: true);
         }
         if (rpc)
         {
