@@ -16,6 +16,7 @@ namespace zenrilor.dodatki.gt
         bool BylZapis = false;
         bool BylaEdycja = false;
         List<string> ListaZkNaKotrychJestSkanowanyTowar = new List<string>();
+        PozycjaKompletacji PozycjaWybrana;
 
         public FormKompletowanie(PozycjaMainDgv infoDok)
         {
@@ -95,6 +96,7 @@ namespace zenrilor.dodatki.gt
 
         private void ZaznaczPozycje(PozycjaKompletacji poz)
         {
+            PozycjaWybrana = poz;
             int i = Pozycje.FindIndex(x => ReferenceEquals(x, poz));
             if (i >= 0 && i < dataGridView1.Rows.Count)
             {
@@ -136,7 +138,8 @@ namespace zenrilor.dodatki.gt
 
         /// <summary>
         /// Green when picked exactly, orange when over-picked, yellow when partly picked, white when
-        /// not yet.
+        /// not yet. The line last chosen becomes the current row again, since a rebind moves it to
+        /// the first one.
         /// </summary>
         private void KolorujDGV()
         {
@@ -147,6 +150,8 @@ namespace zenrilor.dodatki.gt
                     : poz.Zeskanowano > poz.Ilosc ? Color.Orange
                     : poz.Zeskanowano > 0 ? Color.LightYellow : Color.White;
             }
+            int w = Pozycje.FindIndex(x => ReferenceEquals(x, PozycjaWybrana));
+            if (w >= 0 && w < dataGridView1.Rows.Count && dataGridView1.Columns.Count > 0) dataGridView1.CurrentCell = dataGridView1.Rows[w].Cells[0];
         }
 
         private void PlayOk() { SystemSounds.Asterisk.Play(); }
@@ -235,7 +240,7 @@ namespace zenrilor.dodatki.gt
                 MessageBox.Show("Ręczne zatwierdzanie jest zablokowane w ustawieniach.", "Kompletacja", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            var poz = dataGridView1.CurrentRow?.DataBoundItem as PozycjaKompletacji;
+            var poz = PozycjaWybrana ?? dataGridView1.CurrentRow?.DataBoundItem as PozycjaKompletacji;
             if (poz == null) return;
             if (!BylZapis)
             {

@@ -169,20 +169,23 @@ namespace zenrilor.Tests
         public void Reczne_zatwierdzenie_zaznaczonej_pozycji_i_jego_blokada()
         {
             var okno = Otworz(Faktura().Numer);
-            Zaznacz(okno, 1);
-            Assert.Equal(("WKR - Wkrętak płaski 6 mm", 3m), (K<Label>(okno, "labelSymbolNazwa").Text, K<NumericUpDown>(okno, "numericILosc").Value));
+            Zaznacz(okno, 0);
+            Skanuj(okno, "WKR");
+            Assert.Equal(("WKR - Wkrętak płaski 6 mm", 2m, 1), (K<Label>(okno, "labelSymbolNazwa").Text, K<NumericUpDown>(okno, "numericILosc").Value, K<DataGridView>(okno, "dataGridView1").CurrentRow.Index));
 
             K<Button>(okno, "buttonZatwierdz").PerformClick();
-            Assert.Equal((3m, RodzajZatwierdzenia.Reczne), (Wiersze(okno)[1].Zeskanowano, Wiersze(okno)[1].RodzajZatwierdzenia));
+            Assert.Equal((0m, 3m, RodzajZatwierdzenia.Reczne), (Wiersze(okno)[0].Zeskanowano, Wiersze(okno)[1].Zeskanowano, Wiersze(okno)[1].RodzajZatwierdzenia));
 
             try
             {
                 UstawieniaUI.KonfiguracjaKompletacji.PodpowiadajIloscPrzyRecznymZatwierdzaniu = false;
                 Zaznacz(okno, 0);
                 Assert.Equal(1m, K<NumericUpDown>(okno, "numericILosc").Value);
+                K<Button>(okno, "buttonZatwierdz").PerformClick();
+                Assert.Equal((1m, 3m), (Wiersze(okno)[0].Zeskanowano, Wiersze(okno)[1].Zeskanowano));
                 UstawieniaUI.KonfiguracjaKompletacji.ZablokujReczneZatwierdzanie = true;
                 Assert.Single(Okna.ZModalnym(() => K<Button>(okno, "buttonZatwierdz").PerformClick()));
-                Assert.Equal(0m, Wiersze(okno)[0].Zeskanowano);
+                Assert.Equal(1m, Wiersze(okno)[0].Zeskanowano);
             }
             finally { UstawieniaUI.PobierzUstawienia(); }
         }
