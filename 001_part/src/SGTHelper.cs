@@ -89,9 +89,9 @@ public static class SGTHelper
 
 
 
+            Recordset RecordsetSubiekt = new Recordset();
             try
             {
-                Recordset RecordsetSubiekt = new Recordset();
 
                 string SelectDokumenty = @"SELECT d.dok_Id, 
                                     d.dok_DataWyst, 
@@ -171,6 +171,7 @@ public static class SGTHelper
             }
             catch (Exception)
             {
+                if (RecordsetSubiekt.State == 1) RecordsetSubiekt.Close();
             }
         }
 
@@ -298,10 +299,9 @@ public static class SGTHelper
         if (WartoscUwagiNaFs != null && WartoscUwagiNaFs != "")
         {
 
-            // Dates use ToShortDateString, so the SQL literal follows the current culture's
-            // format.
+            // Dates are written as yyyy-MM-dd, as in PobierzDokumenty, whatever the culture.
             string SelectDokumenty = "SELECT dok_OdbiorcaId, dok_WartBrutto FROM dok__Dokument WHERE dok_Uwagi like '%" + 
-                WartoscUwagiNaFs.Replace("'", "''") + "%' and dok_DataWyst >= '" + od.ToShortDateString() + "' and dok_DataWyst <= '" + @do.ToShortDateString()+ "'";
+                WartoscUwagiNaFs.Replace("'", "''") + "%' and dok_DataWyst >= '" + od.ToString("yyyy-MM-dd") + "' and dok_DataWyst <= '" + @do.ToString("yyyy-MM-dd")+ "'";
 
             RecordsetSubiekt.CursorLocation = CursorLocationEnum.adUseClient;
             RecordsetSubiekt.Open(SelectDokumenty, subConn, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockReadOnly, -1);
@@ -348,7 +348,7 @@ public static class SGTHelper
         {
             numer_oryginalny = numer_oryginalny.Replace("'", "''");
             Recordset RecordsetSubiekt = new Recordset();
-            string SelectNumerOryg = "SELECT dok_Id FROM dok__Dokument WHERE dok_NrPelnyOryg = '" + numer_oryginalny + "' or dok_NrPelnyOryg like '" + numer_oryginalny + "(%)'";
+            string SelectNumerOryg = "SELECT dok_Id FROM dok__Dokument WHERE (dok_NrPelnyOryg = '" + numer_oryginalny + "' or dok_NrPelnyOryg like '" + numer_oryginalny + "(%)')";
 
             if (typDok != null)
             {
@@ -459,9 +459,10 @@ public static class SGTHelper
     /// </summary>
     public static bool DodajCecheTw(string nazwaCechy)
     {
-        // Creates a new product object that is not saved or used further on.
+        // Creates a new product object that is not saved or used further on, and closes it.
         TwTowar tw = sub.TowaryManager.DodajTowar();
         var dsds = tw.Cechy;
+        tw.Zamknij();
 
        Recordset recordset = new Recordset();
         try

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 namespace zenrilor.Tests
@@ -75,12 +77,19 @@ namespace zenrilor.Tests
         public void IdKontrahentaNaFsZUwaga_znajduje_po_uwadze_i_kwocie_albo_rzuca()
         {
             string uwaga = "ZAM-" + Erp.NowyId();
-            Erp.Dokument(2, dniTemu: 1, odbiorca: 3, uwagi: "przelew " + uwaga + " pilne", brutto: 100m);
+            var fs = Erp.Dokument(2, dniTemu: 1, odbiorca: 3, uwagi: "przelew " + uwaga + " pilne", brutto: 100m);
 
             Assert.Equal(3, SGTHelper.IdKontrahentaNaFsZUwaga(uwaga, DateTime.Today, 100m));
             Assert.Contains("nie zgadza", Assert.Throws<SystemException>(() => SGTHelper.IdKontrahentaNaFsZUwaga(uwaga, DateTime.Today, 99m)).Message);
             Assert.Contains("Nie znaleziono", Assert.Throws<SystemException>(() => SGTHelper.IdKontrahentaNaFsZUwaga(uwaga, DateTime.Today.AddDays(10), 100m)).Message);
             Assert.Contains("Puste", Assert.Throws<SystemException>(() => SGTHelper.IdKontrahentaNaFsZUwaga("", DateTime.Today, 100m)).Message);
+
+            // A day-first culture (04.03.2025) does not change the dates searched.
+            Erp.Wykonaj("UPDATE dok__Dokument SET dok_DataWyst = @p0 WHERE dok_Id = @p1", new DateTime(2025, 3, 5), fs.Id);
+            var kultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pl-PL");
+            try { Assert.Equal(3, SGTHelper.IdKontrahentaNaFsZUwaga(uwaga, new DateTime(2025, 3, 5), 100m)); }
+            finally { Thread.CurrentThread.CurrentCulture = kultura; }
         }
 
         [Fact]
@@ -93,6 +102,7 @@ namespace zenrilor.Tests
             Assert.Equal(zk.Id, SGTHelper.Dokumenty_ZnajdzWgNrOryg(nr, "16"));
             Assert.Equal(fs.Id, SGTHelper.Dokumenty_ZnajdzWgNrOryg(nr + "B"));
             Assert.Equal(-1, SGTHelper.Dokumenty_ZnajdzWgNrOryg(nr + "B", "16"));
+            Assert.Equal(-1, SGTHelper.Dokumenty_ZnajdzWgNrOryg(nr, "2"));
             Assert.Equal(-1, SGTHelper.Dokumenty_ZnajdzWgNrOryg(nr + "X"));
         }
 
