@@ -52,9 +52,8 @@ namespace zenrilor.dodatki.gt
                 {
                     connection.Close();
                 }
-                // The name comparison is ordinal and case-sensitive, while SQL Server database
-                // names usually are not. A name that differs only in letter case reports false.
-                if (listaBaz.Contains(nazwaBazy))
+                // Letter case is ignored, as in SQL Server's database names.
+                if (listaBaz.Contains(nazwaBazy, StringComparer.OrdinalIgnoreCase))
                 {
                     // The catalog is set only when the database exists. Afterwards every method
                     // that does not clear it connects straight to the program database.
@@ -97,6 +96,7 @@ namespace zenrilor.dodatki.gt
                         isBaza200 = reader.GetInt32(0);
                     }
                 }
+                connection.Close();
             }
             catch (Exception ex)
             {
@@ -119,6 +119,7 @@ namespace zenrilor.dodatki.gt
         public static void Instaluj(string nazwaBazy)
         {
             SqlConnection connection = new SqlConnection();
+            bool utworzonoBaze = false;
             try
             {
                 SqlConnString.InitialCatalog = "";
@@ -144,6 +145,7 @@ namespace zenrilor.dodatki.gt
                 // and the upgrade script adds a foreign key to Kompletacja, so the upgrade must
                 // run after the base tables.
                 createDbCommand.ExecuteNonQuery();
+                utworzonoBaze = true;
                 createDbTablesCommand_100.ExecuteNonQuery();
 
                 updateDbVerCommand.ExecuteNonQuery();
@@ -158,19 +160,21 @@ namespace zenrilor.dodatki.gt
                 // jeżeli się nie udała instalacja bazy to próbujemy ją usunąć
                 // żeby nie została uszkodzona baza na serwerze
 
-                try
-                {
-                    // Dropping on failure also removes a database that already existed if CREATE
-                    // DATABASE itself failed on that name. Any error from the drop is swallowed,
-                    // so the caller sees the original exception.
-                    UsunBaze(nazwaBazy);
-                }
-                catch { }
-
+                // The connection is closed first, since after the scripts' USE it sits in the new
+                // database and would keep it from being dropped.
                 if (connection.State == ConnectionState.Open)
                 {
                     connection.Close();
                 }
+
+                try
+                {
+                    // Only a database this call created is dropped, never one that already existed
+                    // when CREATE DATABASE failed. Any error from the drop is swallowed, so the
+                    // caller sees the original exception.
+                    if (utworzonoBaze) UsunBaze(nazwaBazy);
+                }
+                catch { }
                 throw ex;
             }
         }
@@ -264,13 +268,14 @@ namespace zenrilor.dodatki.gt
         public static List<Kompletacja> PobierzDaneDlaDgv(List<int> idikiDokSub)
         {
             List<Kompletacja> kompletacje = new List<Kompletacja>();
+            // An empty list matches no record, and "IN ()" would be a syntax error.
+            if (idikiDokSub.Count == 0) return kompletacje;
             SqlConnection connection = new SqlConnection();
             try
             {
                 connection.ConnectionString = SqlConnString.ConnectionString;
                 connection.Open();
-                // The IDs are ints, so joining them yields only digits and commas. An empty list
-                // gives "IN ()", which SQL Server rejects as a syntax error.
+                // The IDs are ints, so joining them yields only digits and commas.
                 string idis = string.Join(",", idikiDokSub);
                 using (SqlCommand command = new SqlCommand(@"SELECT ID, ID_SubId, Status, Operator, CzasRozpoczecia, CzasZakonczenia, CzasOperacji, Uwagi, Priorytet 
                                 FROM Kompletacja 
@@ -492,18 +497,21 @@ namespace zenrilor.dodatki.gt
         {
             bool dodanoRekord = false;
             SqlConnection connection = new SqlConnection();
+            SqlTransaction sqlTran = null;
             try
             {
                 int kompletacjaId = 0;
                 connection.ConnectionString = SqlConnString.ConnectionString;
                 connection.Open();
+                // The header and its line items share one transaction, so a failure stores neither.
+                sqlTran = connection.BeginTransaction();
                 string command =
                     @"INSERT INTO Kompletacja (ID_SubId, Status, Operator, CzasRozpoczecia, CzasZakonczenia, CzasOperacji, Uwagi, Priorytet) 
                                 VALUES (@v1, @v2, @v3, @v4, @v5, @v6, @v7, @v8); 
                                 SELECT SCOPE_IDENTITY()";
                 try
                 {
-                    using (SqlCommand insertCommand = new SqlCommand(command, connection))
+                    using (SqlCommand insertCommand = new SqlCommand(command, connection, sqlTran))
                     {
                         insertCommand.Parameters.AddWithValue("@v1", kompletacja.ID_SubId);
                         insertCommand.Parameters.AddWithValue("@v2", kompletacja.Status.Wartosc);
@@ -564,13 +572,11 @@ namespace zenrilor.dodatki.gt
                 {
                     try
                     {
-                        // The header and its line items are not in one transaction. If a line item
-                        // fails, the header row stays in the database without all of its items.
                         foreach (var pozycja in kompletacja.Pozycje)
                         {
                             using (SqlCommand insertCommandPoz = new SqlCommand(
                                 @"INSERT INTO KompletacjaPozycje (KompletacjaID, IdTwERP, SymbolTwERP, IdPozERP, NrPartii, RodzajZatwierdzenia, Ilosc, Zeskanowano) 
-                                VALUES (@v1, @v2, @v3, @v4, @v5, @v6, @v7, @v8)", connection))
+                                VALUES (@v1, @v2, @v3, @v4, @v5, @v6, @v7, @v8)", connection, sqlTran))
                             {
                                 insertCommandPoz.Parameters.AddWithValue("@v1", kompletacjaId);
                                 insertCommandPoz.Parameters.AddWithValue("@v2", pozycja.IdTwERP);
@@ -595,10 +601,12 @@ namespace zenrilor.dodatki.gt
 
                     dodanoRekord = true;
                 }
+                sqlTran.Commit();
                 return dodanoRekord;
             }
             catch (Exception ex)
             {
+                sqlTran?.Rollback();
                 throw ex;
             }
             finally
@@ -612,9 +620,8 @@ namespace zenrilor.dodatki.gt
 
         public static bool AktualizujKompletacje(Kompletacja kompletacja)
         {
-            // Only negative IDs are rejected, although the message mentions ID=0. With ID 0 the
-            // UPDATE matches no row and the method returns false.
-            if (kompletacja == null || kompletacja?.ID < 0)
+            // A record never saved has ID 0 and no row to update.
+            if (kompletacja == null || kompletacja?.ID <= 0)
             {
                 throw new Exception("Nie można aktualizować kompletacji, której ID=0");
             }

@@ -121,11 +121,11 @@ namespace zenrilor.dodatki.gt
             dataGridView1.DataSource = null;
             dataGridView1.DataSource = Pozycje;
 
-            // If every line has zero quantity this is zero and the division below throws.
+            // If every line has zero quantity, every line has its quantity: 100.
             decimal ilo = Pozycje.Sum(x => x.Ilosc);
             // Percent is truncated and capped at 100 because overpicks can push it past the bar's
             // range, e.g. 13 scanned of 10 gives 130, shown as 100.
-            int zes = (int)((Pozycje.Sum(x => x.Zeskanowano) / ilo) * 100);
+            int zes = ilo == 0 ? 100 : (int)((Pozycje.Sum(x => x.Zeskanowano) / ilo) * 100);
             zes = zes >= 100 ? 100 : zes;
             progressBar1.Value = zes;
 

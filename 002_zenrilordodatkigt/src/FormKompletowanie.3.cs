@@ -47,7 +47,7 @@ namespace zenrilor.dodatki.gt
 
                     // The quantity passed here only scales this component's own sub-components;
                     // its own Ilosc is overwritten just below.
-                    PozycjaKompletacji pozSkladnik = PobierzDaneTowaru(twSkladnik, skladTw.Ilosc);
+                    PozycjaKompletacji pozSkladnik = PobierzDaneTowaru(twSkladnik, ilosc * skladTw.Ilosc);
 
                     // Component quantity is per one bundle, so it is scaled by the bundle
                     // quantity: 3 bundles with 2 pieces each give 6.

@@ -337,6 +337,13 @@ namespace zenrilor.dodatki.gt
                 }
                 catch (Exception ex)
                 {
+                    // The document is closed before the error leaves, as it is after the lines.
+                    try
+                    {
+                        dok.Zamknij();
+                    }
+                    catch (Exception)
+                    { }
                     throw new Exception("Błąd ładowania magazynu docelowego - " + ex.Message);
                 }
             }

@@ -86,7 +86,7 @@ namespace zenrilor.dodatki.gt
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         private void buttonWroc_Click(object sender, EventArgs e)
@@ -109,7 +109,7 @@ namespace zenrilor.dodatki.gt
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         private void buttonUp_Click(object sender, EventArgs e)
@@ -121,13 +121,16 @@ namespace zenrilor.dodatki.gt
                 if (listBoxWybrane.SelectedIndex > 0)
                 {
                     Funkcje.Swap(UstawieniaUI.KonfiguracjaKompletacji.KolumnyForm, listBoxWybrane.SelectedIndex, listBoxWybrane.SelectedIndex - 1);
-                    listBoxWybrane.SelectedIndex--;
+                    int nowyIndex = listBoxWybrane.SelectedIndex - 1;
 
                     OdswiezListeWybranych();
+                    // The rebind moves the selection to the first row, so the moved column is
+                    // selected again afterwards.
+                    listBoxWybrane.SelectedIndex = nowyIndex;
                     if (Zaladowano_UI) UstawieniaUI.ZapiszUstawienia();
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         private void buttonDown_Click(object sender, EventArgs e)
@@ -138,13 +141,14 @@ namespace zenrilor.dodatki.gt
                 if (listBoxWybrane.SelectedIndex >= 0 && listBoxWybrane.SelectedIndex < listBoxWybrane.Items.Count - 1)
                 {
                     Funkcje.Swap(UstawieniaUI.KonfiguracjaKompletacji.KolumnyForm, listBoxWybrane.SelectedIndex, listBoxWybrane.SelectedIndex + 1);
-                    listBoxWybrane.SelectedIndex++;
+                    int nowyIndex = listBoxWybrane.SelectedIndex + 1;
 
                     OdswiezListeWybranych();
+                    listBoxWybrane.SelectedIndex = nowyIndex;
                     if (Zaladowano_UI) UstawieniaUI.ZapiszUstawienia();
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         private void comboBoxRozmiarCzcionki_SelectedIndexChanged(object sender, EventArgs e)
@@ -159,7 +163,7 @@ namespace zenrilor.dodatki.gt
                     UstawieniaUI.ZapiszUstawienia();
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         /// <summary>
@@ -182,7 +186,7 @@ namespace zenrilor.dodatki.gt
                     UstawieniaUI.ZapiszUstawienia();
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         private void textBoxNaglowekKolumny_TextChanged(object sender, EventArgs e)

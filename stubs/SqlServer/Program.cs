@@ -42,7 +42,16 @@ class Session
 
     public Session(TcpClient c) { client = c; net = c.GetStream(); }
 
-    static string PgName(string name) => string.IsNullOrEmpty(name) || name.Equals("master", StringComparison.OrdinalIgnoreCase) ? "postgres" : name;
+    /// The PostgreSQL database of a SQL Server database name, whose letter case does not matter.
+    static string PgName(string name)
+    {
+        if (string.IsNullOrEmpty(name) || name.Equals("master", StringComparison.OrdinalIgnoreCase)) return "postgres";
+        using var c = new NpgsqlConnection(Program.Pg + ";Pooling=false;Database=postgres");
+        c.Open();
+        using var cmd = new NpgsqlCommand("SELECT datname::text FROM pg_database WHERE lower(datname) = lower(@n) ORDER BY datname = @n DESC LIMIT 1", c);
+        cmd.Parameters.AddWithValue("n", name);
+        return cmd.ExecuteScalar() as string ?? name;
+    }
 
     NpgsqlConnection Open(string name)
     {
@@ -341,7 +350,7 @@ class Session
         if (Regex.IsMatch(stmt, @"^SET\s", RegexOptions.IgnoreCase)) return;
         if ((m = Regex.Match(stmt, @"^(CREATE|DROP)\s+DATABASE\s+(.+)$", RegexOptions.IgnoreCase | RegexOptions.Singleline)).Success)
         {
-            string name = Name(m.Groups[2].Value);
+            string name = PgName(Name(m.Groups[2].Value));
             bool create = m.Groups[1].Value.Equals("CREATE", StringComparison.OrdinalIgnoreCase);
             if (!create && PgName(db) == name) SwitchDb("master", w);
             Admin(create ? $"CREATE DATABASE \"{name}\"" : $"DROP DATABASE \"{name}\" WITH (FORCE)");

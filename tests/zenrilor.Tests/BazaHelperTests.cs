@@ -37,6 +37,8 @@ namespace zenrilor.Tests
         {
             Assert.False(BazaHelper.CzyIstniejeJuzBaza(baza));
             BazaHelper.Instaluj(baza);
+            Assert.True(BazaHelper.CzyIstniejeJuzBaza(baza.ToUpperInvariant()));
+            Assert.Equal(1, BazaHelper.CzyDbVer2(baza.ToUpperInvariant()));
             Assert.True(BazaHelper.CzyIstniejeJuzBaza(baza));
             Assert.Equal(1, BazaHelper.CzyDbVer2(baza));
             BazaHelper.AktualizujBaze(baza);
@@ -47,9 +49,10 @@ namespace zenrilor.Tests
             BazaHelper.AktualizujBaze(baza);
             Assert.Equal(1, BazaHelper.CzyDbVer2(baza));
 
-            // Installing over an existing database fails, and the failed install drops it.
+            // Installing over an existing database fails and leaves it as it was.
             Assert.ThrowsAny<Exception>(() => BazaHelper.Instaluj(baza));
-            Assert.False(BazaHelper.CzyIstniejeJuzBaza(baza));
+            Assert.True(BazaHelper.CzyIstniejeJuzBaza(baza));
+            Assert.Equal(1, BazaHelper.CzyDbVer2(baza));
         }
 
         [Fact]
@@ -101,6 +104,7 @@ namespace zenrilor.Tests
             Assert.True(BazaHelper.UstawPriorytet(502, Priorytet.Niski));
 
             var lista = BazaHelper.PobierzDaneDlaDgv(new List<int> { 501, 502, 503 });
+            Assert.Empty(BazaHelper.PobierzDaneDlaDgv(new List<int>()));
 
             Assert.Equal(new[] { (501, Priorytet.Najwyzszy), (502, Priorytet.Niski) }, lista.OrderBy(k => k.ID_SubId).Select(k => (k.ID_SubId, k.Priorytet)));
             Assert.All(lista, k => Assert.Equal((Status.Nieskompletowana, "nieprzypisany"), (k.Status, k.Operator)));

@@ -145,6 +145,12 @@ namespace zenrilor.Tests
             Skanuj(okno, ZESTAW);
             Assert.Equal(new[] { 2m, 2m, 4m }, Zeskanowane(okno));
             Assert.All(Enumerable.Range(0, 3), i => Assert.Equal(Color.LightGreen, Kolor(okno, i)));
+
+            // Two of a kit holding one ZESTAW need two ZESTAW, so two MLOT and four WKR.
+            int zewnetrzny = Erp.Towar("Komplet w komplecie", rodzaj: 8);
+            Erp.Wykonaj("INSERT INTO tw_Skladnik (sk_IdKomplet, sk_IdTowar, sk_Ilosc) VALUES (@p0, 5, 1)", zewnetrzny);
+            okno = Otworz(Erp.Dokument(2, odbiorca: 1, pozycje: new[] { (zewnetrzny, 2m, (string)null) }).Numer);
+            Assert.Equal(new[] { 2m, 4m }, Wiersze(okno)[1].Skladniki.Select(p => p.Ilosc));
         }
 
         [Fact]

@@ -56,6 +56,11 @@ namespace zenrilor.Tests
                 Assert.Equal("Grupa", Wybrane(okno)[6]);
                 K<Button>(okno, "buttonUp").PerformClick();
                 Assert.Equal(new[] { "Ilość", "Grupa" }, Wybrane(okno).Skip(5).Reverse());
+                // The moved column stays selected, so it moves on with each press.
+                K<Button>(okno, "buttonUp").PerformClick();
+                Assert.Equal("Grupa", Wybrane(okno)[4]);
+                K<Button>(okno, "buttonDown").PerformClick();
+                Assert.Equal(new[] { "Zeskanowano", "Grupa", "Ilość" }, Wybrane(okno).Skip(4));
                 wybrane.SelectedIndex = 0;
                 K<Button>(okno, "buttonUp").PerformClick();
                 Assert.Equal("Rodzaj", Wybrane(okno)[0]);
