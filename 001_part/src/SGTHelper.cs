@@ -92,7 +92,6 @@ public static class SGTHelper
             Recordset RecordsetSubiekt = new Recordset();
             try
             {
-
                 string SelectDokumenty = @"SELECT d.dok_Id, 
                                     d.dok_DataWyst, 
                                     d.dok_Typ, 

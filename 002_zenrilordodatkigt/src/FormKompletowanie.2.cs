@@ -121,7 +121,7 @@ namespace zenrilor.dodatki.gt
             dataGridView1.DataSource = null;
             dataGridView1.DataSource = Pozycje;
 
-            // If every line has zero quantity, every line has its quantity: 100.
+            // With every line at zero quantity every line counts as picked, so the bar shows 100.
             decimal ilo = Pozycje.Sum(x => x.Ilosc);
             // Percent is truncated and capped at 100 because overpicks can push it past the bar's
             // range, e.g. 13 scanned of 10 gives 130, shown as 100.
